@@ -58,16 +58,16 @@ public class Scene {
 			o.SendMessage (message);
 	}
 
-	public void Wait (float seconds) {
+	void Wait (float seconds) {
 		for (var t = 0f; t < seconds - FrameTime / 2; t += FrameTime) {
 			Time.deltaTime = FrameTime;
 			Send ("Update");
 		}
 	}
 
-	public int ShownItem { get { return Array.FindIndex (items, i => i.activeSelf); } }
+	int ShownItem { get { return Array.FindIndex (items, i => i.activeSelf); } }
 
-	public float Angle { get {
+	float Angle { get {
 		var r = holograms[Math.Max (ShownItem, 0)].transform.rotation;
 		var angle = 2 * Math.Atan2 (r.z, r.w) * 180 / Math.PI;
 		return (float)((angle % 360 + 360) % 360);
