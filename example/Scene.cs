@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 public class Scene {
-	public const float FrameTime = 0.02f;
+	const float FrameTime = 0.02f;
 
 	public GameObject selectContainer = new GameObject (), gameContainer = new GameObject (), hologramLight = new GameObject ();
 	public GameObject[] items = Objects ("Item"), holograms = Objects ("Hologram");
@@ -68,7 +68,7 @@ public class Scene {
 	int ShownItem { get { return Array.FindIndex (items, i => i.activeSelf); } }
 
 	float Angle { get {
-		var r = holograms[Math.Max (ShownItem, 0)].transform.rotation;
+		var r = holograms[ShownItem].transform.rotation;
 		var angle = 2 * Math.Atan2 (r.z, r.w) * 180 / Math.PI;
 		return (float)((angle % 360 + 360) % 360);
 	} }

@@ -218,7 +218,6 @@ namespace UnityEngine {
 		}
 	}
 
-	[AttributeUsage (AttributeTargets.Class)]
 	public class RequireComponent : Attribute {
 		public RequireComponent (Type requiredComponent) {
 		}
