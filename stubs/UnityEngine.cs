@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): only the members the scripts call; devices print what they do.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -55,12 +56,14 @@ namespace UnityEngine {
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		// Messages reach the active object's scripts, private methods too.
+		// Messages reach the active object's scripts, private methods too; a coroutine runs through, waiting on each operation it yields.
 		public void SendMessage (string methodName) {
 			if (!activeSelf)
 				return;
 			foreach (var c in components.ToArray ())
-				c.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)?.Invoke (c, null);
+				if (c.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)?.Invoke (c, null) is IEnumerator routine)
+					while (routine.MoveNext ())
+						(routine.Current as AsyncOperation)?.Wait ();
 		}
 
 		internal override void OnDestroy () {
@@ -168,21 +171,31 @@ namespace UnityEngine {
 
 	public enum UserAuthorization { WebCam }
 
+	public class AsyncOperation {
+		internal Action done;
+
+		// The prompt is answered while a script waits on it.
+		internal void Wait () {
+			done ();
+		}
+	}
+
 	public static class Application {
 		// The user's answer to a permission request; the player sets it.
 		public static bool userGrants = true;
-		static bool asked;
+		static bool answered;
 
 		public static void OpenURL (string url) {
 			Console.WriteLine ("url: opens " + url);
 		}
 
-		public static void RequestUserAuthorization (UserAuthorization mode) {
-			asked = true;
+		public static AsyncOperation RequestUserAuthorization (UserAuthorization mode) {
+			answered = false;
+			return new AsyncOperation { done = () => answered = true };
 		}
 
 		public static bool HasUserAuthorization (UserAuthorization mode) {
-			return asked && userGrants;
+			return answered && userGrants;
 		}
 	}
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class WebCamHandler : MonoBehaviour {
 	public static WebCamHandler Instance;
@@ -27,8 +28,8 @@ public class WebCamHandler : MonoBehaviour {
 	}
 
 	// Use this for initialization
-	void Start () {
-		Application.RequestUserAuthorization(UserAuthorization.WebCam);
+	IEnumerator Start () {
+		yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
 		if (Application.HasUserAuthorization(UserAuthorization.WebCam))
 		{
 			devices = WebCamTexture.devices;
