@@ -89,7 +89,7 @@ public class JobTests {
 	[Fact]
 	public void ANamedLoopPlaysOnItsOwnObjectUntilStoppedByName () {
 		Assert.StartsWith ("sound: LoopSoundObject_a loops Chime", Run ("loop Chime 0 a"));
-		Run ("loop Hum");
+		Run ("loop Chime 0 a", "loop Hum");
 		Assert.StartsWith ("sound: LoopSoundObject_a stops Chime (mute False, volume 0.5, pitch 1)", Run ("volume 0.5", "stop a"));
 		Assert.True (scene.audioPlayer.loopSoundSource.isPlaying);
 		Assert.Equal (0.5f, scene.audioPlayer.loopSoundSource.volume);

@@ -71,7 +71,7 @@ public class AudioPlayerScript : MonoBehaviour {
 							loopSoundSource.loop = true;
 							loopSoundSource.Play();
 						}
-					} else {
+					} else if (!loopObjectsList.ContainsKey(postfix)) {
 						CreateLoopObject(clip, postfix);
 					}
 				} else {
