@@ -40,7 +40,6 @@ namespace UnityEngine {
 		List<Component> components = new List<Component> ();
 		public Transform transform = new Transform ();
 		public bool activeSelf { get; private set; } = true;
-		public GameObject gameObject { get { return this; } }
 
 		public void SetActive (bool value) {
 			activeSelf = value;

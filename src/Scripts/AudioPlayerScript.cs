@@ -105,7 +105,7 @@ public class AudioPlayerScript : MonoBehaviour {
 			loopSoundSource.clip = null;
 			StopDelayedSound();
 		} else if (loopObjectsList.ContainsKey(postfix)) {
-			Destroy(loopObjectsList[postfix].gameObject);
+			Destroy(loopObjectsList[postfix]);
 			loopObjectsList.Remove(postfix);
 		}
 	}
