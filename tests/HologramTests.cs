@@ -7,11 +7,11 @@ using Xunit;
 // The scripts keep static instances and the stand-ins print to the console: one test at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class HologramTests {
 	readonly StringWriter output = new StringWriter ();
 	Scene scene;
 
-	public JobTests () {
+	public HologramTests () {
 		Console.SetOut (output);
 		scene = new Scene ();
 	}
