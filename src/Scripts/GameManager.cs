@@ -16,7 +16,7 @@ public class GameManager : MonoBehaviour {
 	
 	void Awake () {
 		Instance = this;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	// Use this for initialization
